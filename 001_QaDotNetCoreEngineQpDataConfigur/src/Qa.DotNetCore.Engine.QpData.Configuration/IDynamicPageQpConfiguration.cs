@@ -1,0 +1,9 @@
+using System;
+
+namespace SELBEVAN.DotNetCore.Engine.QpData.Configuration
+{
+	public enum ControllerMapperConvention {
+		Name,
+		Attribute
+	}
+}

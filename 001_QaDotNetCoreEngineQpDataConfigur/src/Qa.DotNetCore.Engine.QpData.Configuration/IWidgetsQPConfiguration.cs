@@ -1,0 +1,7 @@
+namespace SELBEVAN.DotNetCore.Engine.QpData.Configuration
+{
+	public enum ComponentMapperConvention {
+		Name,
+		Attribute
+	}
+}
