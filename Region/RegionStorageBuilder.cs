@@ -85,8 +85,7 @@ namespace SELBEVAN.DotNetCore.Engine.QpData.Region
 				ParentId: region.ParentId
 			)));
 
-			var storage = new RegionStorage(regionTreeNodes);
-			return storage;
+			return new RegionStorage(regionTreeNodes);
 		}
 
 		private static IEnumerable<AlterableRegionNode> LinkTreeNodes(Dictionary<int, (AlterableRegionNode Node, int? ParentId)> regionNodesWithRelations)
