@@ -1,5 +1,3 @@
-using System;
-
 namespace SELBEVAN.DotNetCore.Engine.QpData.Configuration
 {
 	public enum ControllerMapperConvention {
